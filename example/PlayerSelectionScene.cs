@@ -23,11 +23,12 @@ public static class PlayerSelectionScene
         foreach (var field in fields.OrderBy(f => f.FieldType != typeof(GameObject)))
         {
             var gameObject = new GameObject(field.Name, ParentOf(screen, field.Name));
-            field.SetValue(screen, field.FieldType == typeof(GameObject) ? gameObject : gameObject.AddComponent(field.FieldType));
+            var component = field.FieldType == typeof(GameObject) ? null : gameObject.AddComponent(field.FieldType);
+            field.SetValue(screen, (object)component ?? gameObject);
             if (Regex.IsMatch(field.Name, "^chooseProfilePictureDialog$|^ProfileImageBg|PlayButton|^ChooseProfilePicture(Yes|No)"))
                 gameObject.SetActive(false);
-            if (field.FieldType == typeof(InputField))
-                ((InputField)field.GetValue(screen)).placeholder = new GameObject("Placeholder", gameObject).AddComponent<Text>();
+            if (component is InputField inputField)
+                inputField.placeholder = new GameObject("Placeholder", gameObject).AddComponent<Text>();
         }
         new GameObject("Text", new GameObject("BackButton")).AddComponent<Text>();
         screen.images = Enumerable.Range(0, 10).Select(i => new Sprite { name = "picture " + i }).ToArray();

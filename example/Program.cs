@@ -44,7 +44,8 @@ static void PrintScreen(PlayerSelection screen)
     Console.WriteLine("visible:");
     foreach (var field in typeof(PlayerSelection).GetFields())
     {
-        var gameObject = field.GetValue(screen) as GameObject ?? (field.GetValue(screen) as Component)?.gameObject;
+        var value = field.GetValue(screen);
+        var gameObject = value as GameObject ?? (value as Component)?.gameObject;
         if (gameObject != null && gameObject.activeInHierarchy)
             Console.WriteLine($"  {field.Name}{Shows(gameObject)}");
     }
