@@ -125,7 +125,7 @@ public class PlayerSelection : MonoBehaviour
     /// Holds the slot name set by the openChooseProfilePictureDialog methods, for example
     /// "ThreePlayer2". It stays null until one of them runs.
     /// </summary>
-    private string PlayerProfileIndex;
+    private string playerProfileSlot;
 
     /// <summary>
     /// Holds the last picked picture number, 1 to 9. It stays 0 until a picture is picked, so
@@ -348,7 +348,7 @@ public class PlayerSelection : MonoBehaviour
     public void openChooseProfilePictureDialogTwoPlayer1()
     {
         SoundManagerScript.buttonAudioSource.Play();
-        PlayerProfileIndex = "TwoPlayer1";
+        playerProfileSlot = "TwoPlayer1";
         chooseProfilePictureDialog.SetActive(true);
         // Called after the dialog is activated. GameObject.Find skips inactive objects, so a title
         // inside the dialog is found only once it is shown.
@@ -358,7 +358,7 @@ public class PlayerSelection : MonoBehaviour
     public void openChooseProfilePictureDialogTwoPlayer2()
     {
         SoundManagerScript.buttonAudioSource.Play();
-        PlayerProfileIndex = "TwoPlayer2";
+        playerProfileSlot = "TwoPlayer2";
         chooseProfilePictureDialog.SetActive(true);
         selectProfilePictureTitle();
     }
@@ -366,7 +366,7 @@ public class PlayerSelection : MonoBehaviour
     public void openChooseProfilePictureDialogThreePlayer1()
     {
         SoundManagerScript.buttonAudioSource.Play();
-        PlayerProfileIndex = "ThreePlayer1";
+        playerProfileSlot = "ThreePlayer1";
         chooseProfilePictureDialog.SetActive(true);
         selectProfilePictureTitle();
     }
@@ -374,7 +374,7 @@ public class PlayerSelection : MonoBehaviour
     public void openChooseProfilePictureDialogThreePlayer2()
     {
         SoundManagerScript.buttonAudioSource.Play();
-        PlayerProfileIndex = "ThreePlayer2";
+        playerProfileSlot = "ThreePlayer2";
         chooseProfilePictureDialog.SetActive(true);
         selectProfilePictureTitle();
     }
@@ -382,7 +382,7 @@ public class PlayerSelection : MonoBehaviour
     public void openChooseProfilePictureDialogThreePlayer3()
     {
         SoundManagerScript.buttonAudioSource.Play();
-        PlayerProfileIndex = "ThreePlayer3";
+        playerProfileSlot = "ThreePlayer3";
         chooseProfilePictureDialog.SetActive(true);
         selectProfilePictureTitle();
     }
@@ -390,7 +390,7 @@ public class PlayerSelection : MonoBehaviour
     public void openChooseProfilePictureDialogFourPlayer1()
     {
         SoundManagerScript.buttonAudioSource.Play();
-        PlayerProfileIndex = "FourPlayer1";
+        playerProfileSlot = "FourPlayer1";
         chooseProfilePictureDialog.SetActive(true);
         selectProfilePictureTitle();
     }
@@ -398,7 +398,7 @@ public class PlayerSelection : MonoBehaviour
     public void openChooseProfilePictureDialogFourPlayer2()
     {
         SoundManagerScript.buttonAudioSource.Play();
-        PlayerProfileIndex = "FourPlayer2";
+        playerProfileSlot = "FourPlayer2";
         chooseProfilePictureDialog.SetActive(true);
         selectProfilePictureTitle();
     }
@@ -406,7 +406,7 @@ public class PlayerSelection : MonoBehaviour
     public void openChooseProfilePictureDialogFourPlayer3()
     {
         SoundManagerScript.buttonAudioSource.Play();
-        PlayerProfileIndex = "FourPlayer3";
+        playerProfileSlot = "FourPlayer3";
         chooseProfilePictureDialog.SetActive(true);
         selectProfilePictureTitle();
     }
@@ -414,7 +414,7 @@ public class PlayerSelection : MonoBehaviour
     public void openChooseProfilePictureDialogFourPlayer4()
     {
         SoundManagerScript.buttonAudioSource.Play();
-        PlayerProfileIndex = "FourPlayer4";
+        playerProfileSlot = "FourPlayer4";
         chooseProfilePictureDialog.SetActive(true);
         selectProfilePictureTitle();
     }
@@ -596,45 +596,45 @@ public class PlayerSelection : MonoBehaviour
         if (images.Length > imageContainerPlayer) {
             // The slot names set in this class do not contain one another, so exactly one of these
             // checks matches.
-            if (PlayerProfileIndex.Contains("TwoPlayer1")) {
+            if (playerProfileSlot.Contains("TwoPlayer1")) {
                 imageContainerTwoPlayer1.sprite = images[imageContainerPlayer];
                 PlayerPrefs.SetInt("imageContainerTwoPlayer1", imageContainerPlayer);
             }
-            if (PlayerProfileIndex.Contains("TwoPlayer2"))
+            if (playerProfileSlot.Contains("TwoPlayer2"))
             {
                 imageContainerTwoPlayer2.sprite = images[imageContainerPlayer];
                 PlayerPrefs.SetInt("imageContainerTwoPlayer2", imageContainerPlayer);
             }
-            if (PlayerProfileIndex.Contains("ThreePlayer1"))
+            if (playerProfileSlot.Contains("ThreePlayer1"))
             {
                 imageContainerThreePlayer1.sprite = images[imageContainerPlayer];
                 PlayerPrefs.SetInt("imageContainerThreePlayer1", imageContainerPlayer);
             }
-            if (PlayerProfileIndex.Contains("ThreePlayer2"))
+            if (playerProfileSlot.Contains("ThreePlayer2"))
             {
                 imageContainerThreePlayer2.sprite = images[imageContainerPlayer];
                 PlayerPrefs.SetInt("imageContainerThreePlayer2", imageContainerPlayer);
             }
-            if (PlayerProfileIndex.Contains("ThreePlayer3"))
+            if (playerProfileSlot.Contains("ThreePlayer3"))
             {
                 imageContainerThreePlayer3.sprite = images[imageContainerPlayer];
                 PlayerPrefs.SetInt("imageContainerThreePlayer3", imageContainerPlayer);
             }
-            if (PlayerProfileIndex.Contains("FourPlayer1")) {
+            if (playerProfileSlot.Contains("FourPlayer1")) {
                 imageContainerFourPlayer1.sprite = images[imageContainerPlayer];
                 PlayerPrefs.SetInt("imageContainerFourPlayer1",imageContainerPlayer);
             }
-            if (PlayerProfileIndex.Contains("FourPlayer2"))
+            if (playerProfileSlot.Contains("FourPlayer2"))
             {
                 imageContainerFourPlayer2.sprite = images[imageContainerPlayer];
                 PlayerPrefs.SetInt("imageContainerFourPlayer2", imageContainerPlayer);
             }
-            if (PlayerProfileIndex.Contains("FourPlayer3"))
+            if (playerProfileSlot.Contains("FourPlayer3"))
             {
                 imageContainerFourPlayer3.sprite = images[imageContainerPlayer];
                 PlayerPrefs.SetInt("imageContainerFourPlayer3", imageContainerPlayer);
             }
-            if (PlayerProfileIndex.Contains("FourPlayer4"))
+            if (playerProfileSlot.Contains("FourPlayer4"))
             {
                 imageContainerFourPlayer4.sprite = images[imageContainerPlayer];
                 PlayerPrefs.SetInt("imageContainerFourPlayer4", imageContainerPlayer);
