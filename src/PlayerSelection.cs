@@ -131,7 +131,7 @@ public class PlayerSelection : MonoBehaviour
     /// Holds the last picked picture number, 1 to 9. It stays 0 until a picture is picked, so
     /// saving without a pick uses images[0].
     /// </summary>
-    private int imageContainerPlayer;
+    private int selectedImageIndex;
 
     private ADManager ADManager = new ADManager();
 
@@ -422,7 +422,7 @@ public class PlayerSelection : MonoBehaviour
 
 
     /// <summary>
-    /// Closing does not clear the highlighted picture or imageContainerPlayer. The next opening,
+    /// Closing does not clear the highlighted picture or selectedImageIndex. The next opening,
     /// even for another player, starts with the previous pick.
     /// </summary>
     public void closeChooseProfilePictureDialog()
@@ -447,7 +447,7 @@ public class PlayerSelection : MonoBehaviour
         ProfileImageBg7.gameObject.SetActive(false);
         ProfileImageBg8.gameObject.SetActive(false);
         ProfileImageBg9.gameObject.SetActive(false);
-        imageContainerPlayer = 1;
+        selectedImageIndex = 1;
         // Picture numbers 1 to 9 index images directly. For all nine to pass, images needs at
         // least 10 entries, and element 0 is never picked from here.
         SetImage(1);
@@ -465,7 +465,7 @@ public class PlayerSelection : MonoBehaviour
         ProfileImageBg7.gameObject.SetActive(false);
         ProfileImageBg8.gameObject.SetActive(false);
         ProfileImageBg9.gameObject.SetActive(false);
-        imageContainerPlayer = 2;
+        selectedImageIndex = 2;
         SetImage(2);
     }
     public void callProfileImage3()
@@ -480,7 +480,7 @@ public class PlayerSelection : MonoBehaviour
         ProfileImageBg7.gameObject.SetActive(false);
         ProfileImageBg8.gameObject.SetActive(false);
         ProfileImageBg9.gameObject.SetActive(false);
-        imageContainerPlayer = 3;
+        selectedImageIndex = 3;
         SetImage(3);
     }
     public void callProfileImage4()
@@ -495,7 +495,7 @@ public class PlayerSelection : MonoBehaviour
         ProfileImageBg7.gameObject.SetActive(false);
         ProfileImageBg8.gameObject.SetActive(false);
         ProfileImageBg9.gameObject.SetActive(false);
-        imageContainerPlayer = 4;
+        selectedImageIndex = 4;
         SetImage(4);
     }
     public void callProfileImage5()
@@ -510,7 +510,7 @@ public class PlayerSelection : MonoBehaviour
         ProfileImageBg7.gameObject.SetActive(false);
         ProfileImageBg8.gameObject.SetActive(false);
         ProfileImageBg9.gameObject.SetActive(false);
-        imageContainerPlayer = 5;
+        selectedImageIndex = 5;
         SetImage(5);
     }
     public void callProfileImage6()
@@ -525,7 +525,7 @@ public class PlayerSelection : MonoBehaviour
         ProfileImageBg7.gameObject.SetActive(false);
         ProfileImageBg8.gameObject.SetActive(false);
         ProfileImageBg9.gameObject.SetActive(false);
-        imageContainerPlayer = 6;
+        selectedImageIndex = 6;
         SetImage(6);
     }
     public void callProfileImage7()
@@ -540,7 +540,7 @@ public class PlayerSelection : MonoBehaviour
         ProfileImageBg7.gameObject.SetActive(true);
         ProfileImageBg8.gameObject.SetActive(false);
         ProfileImageBg9.gameObject.SetActive(false);
-        imageContainerPlayer = 7;
+        selectedImageIndex = 7;
         SetImage(7);
     }
     public void callProfileImage8()
@@ -555,7 +555,7 @@ public class PlayerSelection : MonoBehaviour
         ProfileImageBg7.gameObject.SetActive(false);
         ProfileImageBg8.gameObject.SetActive(true);
         ProfileImageBg9.gameObject.SetActive(false);
-        imageContainerPlayer = 8;
+        selectedImageIndex = 8;
         SetImage(8);
     }
     public void callProfileImage9()
@@ -570,7 +570,7 @@ public class PlayerSelection : MonoBehaviour
         ProfileImageBg7.gameObject.SetActive(false);
         ProfileImageBg8.gameObject.SetActive(false);
         ProfileImageBg9.gameObject.SetActive(true);
-        imageContainerPlayer = 9;
+        selectedImageIndex = 9;
         SetImage(9);
     }
 
@@ -593,58 +593,58 @@ public class PlayerSelection : MonoBehaviour
     /// </summary>
     public void saveProfilePicturePlayer() {
         SoundManagerScript.buttonAudioSource.Play();
-        if (images.Length > imageContainerPlayer) {
+        if (images.Length > selectedImageIndex) {
             // The slot names set in this class do not contain one another, so exactly one of these
             // checks matches.
             if (playerProfileSlot.Contains("TwoPlayer1")) {
-                imageContainerTwoPlayer1.sprite = images[imageContainerPlayer];
-                PlayerPrefs.SetInt("imageContainerTwoPlayer1", imageContainerPlayer);
+                imageContainerTwoPlayer1.sprite = images[selectedImageIndex];
+                PlayerPrefs.SetInt("imageContainerTwoPlayer1", selectedImageIndex);
             }
             if (playerProfileSlot.Contains("TwoPlayer2"))
             {
-                imageContainerTwoPlayer2.sprite = images[imageContainerPlayer];
-                PlayerPrefs.SetInt("imageContainerTwoPlayer2", imageContainerPlayer);
+                imageContainerTwoPlayer2.sprite = images[selectedImageIndex];
+                PlayerPrefs.SetInt("imageContainerTwoPlayer2", selectedImageIndex);
             }
             if (playerProfileSlot.Contains("ThreePlayer1"))
             {
-                imageContainerThreePlayer1.sprite = images[imageContainerPlayer];
-                PlayerPrefs.SetInt("imageContainerThreePlayer1", imageContainerPlayer);
+                imageContainerThreePlayer1.sprite = images[selectedImageIndex];
+                PlayerPrefs.SetInt("imageContainerThreePlayer1", selectedImageIndex);
             }
             if (playerProfileSlot.Contains("ThreePlayer2"))
             {
-                imageContainerThreePlayer2.sprite = images[imageContainerPlayer];
-                PlayerPrefs.SetInt("imageContainerThreePlayer2", imageContainerPlayer);
+                imageContainerThreePlayer2.sprite = images[selectedImageIndex];
+                PlayerPrefs.SetInt("imageContainerThreePlayer2", selectedImageIndex);
             }
             if (playerProfileSlot.Contains("ThreePlayer3"))
             {
-                imageContainerThreePlayer3.sprite = images[imageContainerPlayer];
-                PlayerPrefs.SetInt("imageContainerThreePlayer3", imageContainerPlayer);
+                imageContainerThreePlayer3.sprite = images[selectedImageIndex];
+                PlayerPrefs.SetInt("imageContainerThreePlayer3", selectedImageIndex);
             }
             if (playerProfileSlot.Contains("FourPlayer1")) {
-                imageContainerFourPlayer1.sprite = images[imageContainerPlayer];
-                PlayerPrefs.SetInt("imageContainerFourPlayer1",imageContainerPlayer);
+                imageContainerFourPlayer1.sprite = images[selectedImageIndex];
+                PlayerPrefs.SetInt("imageContainerFourPlayer1",selectedImageIndex);
             }
             if (playerProfileSlot.Contains("FourPlayer2"))
             {
-                imageContainerFourPlayer2.sprite = images[imageContainerPlayer];
-                PlayerPrefs.SetInt("imageContainerFourPlayer2", imageContainerPlayer);
+                imageContainerFourPlayer2.sprite = images[selectedImageIndex];
+                PlayerPrefs.SetInt("imageContainerFourPlayer2", selectedImageIndex);
             }
             if (playerProfileSlot.Contains("FourPlayer3"))
             {
-                imageContainerFourPlayer3.sprite = images[imageContainerPlayer];
-                PlayerPrefs.SetInt("imageContainerFourPlayer3", imageContainerPlayer);
+                imageContainerFourPlayer3.sprite = images[selectedImageIndex];
+                PlayerPrefs.SetInt("imageContainerFourPlayer3", selectedImageIndex);
             }
             if (playerProfileSlot.Contains("FourPlayer4"))
             {
-                imageContainerFourPlayer4.sprite = images[imageContainerPlayer];
-                PlayerPrefs.SetInt("imageContainerFourPlayer4", imageContainerPlayer);
+                imageContainerFourPlayer4.sprite = images[selectedImageIndex];
+                PlayerPrefs.SetInt("imageContainerFourPlayer4", selectedImageIndex);
             }
             // On an out-of-range number the dialog stays open and only the error is logged.
             closeChooseProfilePictureDialog();
         }
         else
             {
-                Debug.LogError("Invalid image index: " + imageContainerPlayer);
+                Debug.LogError("Invalid image index: " + selectedImageIndex);
         }
     }
 
